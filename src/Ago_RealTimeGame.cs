@@ -118,7 +118,7 @@ public class Ago_RealTimeGame : MonoBehaviour {
 			finitoTempo=0;
 			
 			BannerGest.fermaBanner();
-			
+			settaNumEAvvia(RandCr);
 			
 		SIpuoGiocare=2;
 		
@@ -199,6 +199,7 @@ public class Ago_RealTimeGame : MonoBehaviour {
 		if(numeroMacchina==1){//chi è 1 gioca solo dopo aver ricevuto 
 			
 			StartCoroutine(mandaAtempoLento());
+			if(SIpuoGiocare!=2){settaNumEAvvia(RandCr); BannerGest.fermaBanner();}
 			SIpuoGiocare=2;
 			}
 	}
