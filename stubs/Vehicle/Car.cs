@@ -6,7 +6,7 @@ using UnityEngine;
 public class CarControl : MonoBehaviour {
 	public int numeroPista, TipoControl;
 	public float motorPerformancePeak = 6.6f, steerMax = 20, steerInput, scalaCopetTenutaFront = 1, scalaCopetTenutaRear = 1,
-		scalaCalib = 1, airDrag = 2.8f, frictionDrag = 6, brakeBalance = 0.8f;
+		scalaCalib = 1, airDrag = 2.8f, frictionDrag = 6, brakeBalance = 0.6f;
 	public float VelocitaCar;
 	public bool bloccata;
 
@@ -17,8 +17,9 @@ public class CarControl : MonoBehaviour {
 	void FixedUpdate() {
 		var rb = GetComponent<Rigidbody>();
 		if (bloccata) rb.velocity = rb.angularVelocity = Vector3.zero;
-		VelocitaCar = rb.velocity.magnitude * 3.6f;
 	}
+
+	void Update() { VelocitaCar = bloccata ? 0 : GetComponent<Rigidbody>().velocity.magnitude * 3.6f; }
 }
 
 public class CarVisuals : MonoBehaviour {
