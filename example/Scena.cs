@@ -138,10 +138,12 @@ public static class Scena {
 		Check = new Ago_checkPoint[10];
 		for (int i = 0; i < 10; i++) {
 			Check[i] = Oggetto("checkPoint" + (i + 1)).AddComponent<Ago_checkPoint>();
+			Check[i].gameObject.AddComponent<Collider>();
 			Check[i].Ago_Lod = lod;
 			Check[i].attivoLodN = i + 1;
 		}
 		Penalita = Oggetto("penality").AddComponent<Ago_penality>();
+		Penalita.gameObject.AddComponent<Collider>();
 		Penalita.AgoGest = g1;
 		Penalita.quantaPenalita = 5;
 
