@@ -89,16 +89,8 @@ namespace UnityEngine {
 			foreach (var r in routines.ToArray())
 				if (r.frame < FrameCount && r.until <= Time.t + 1e-4) Step(r);
 			// A touch is its own GUI event, before the pass that draws the screen.
-			for (var touch = touchX != null; ; touch = false) {
-				drawing = new List<Control>();
-				foreach (var b in Live()) {
-					GUI.color = Color.white;
-					GUI.skin = null;
-					Call(b, "OnGUI");
-				}
-				touchX = touchY = null;
-				if (!touch) break;
-			}
+			if (touchX != null) GuiPass();
+			GuiPass();
 			Drawn = drawing;
 			FrameCount++;
 			if (level >= 0) {
@@ -107,6 +99,16 @@ namespace UnityEngine {
 				Clear();
 				Loader(n);
 			}
+		}
+
+		static void GuiPass() {
+			drawing = new List<Control>();
+			foreach (var b in Live()) {
+				GUI.color = Color.white;
+				GUI.skin = null;
+				Call(b, "OnGUI");
+			}
+			touchX = touchY = null;
 		}
 
 		public static void Broadcast(string message, params object[] args) {
@@ -128,7 +130,7 @@ namespace UnityEngine {
 			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 		}
 
-		internal static void StartRoutine(MonoBehaviour owner, IEnumerator it) {
+		internal static void StartRoutine(IEnumerator it) {
 			var r = new Routine { it = it };
 			routines.Add(r);
 			Step(r);

@@ -55,7 +55,7 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Behaviour {
-		public void StartCoroutine(IEnumerator routine) => Engine.StartRoutine(this, routine);
+		public void StartCoroutine(IEnumerator routine) => Engine.StartRoutine(routine);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => StartCoroutine(Repeat(methodName, time, repeatRate));
 
 		IEnumerator Repeat(string methodName, float time, float repeatRate) {
