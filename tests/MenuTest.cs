@@ -164,6 +164,8 @@ public class MenuTest : Prova {
 		Assert.Equal(1, Scena.Pannello.val5);
 		Tocca(4, 0.25f);
 		Assert.Equal(0, Scena.Pannello.val5);
+		Tocca(4, 0.999f);
+		Assert.Equal(2, Scena.Pannello.val5);
 		Tocca(9, 0.999f);
 		Assert.InRange(Scena.Pannello.val10, 1.99f, 2);
 	}

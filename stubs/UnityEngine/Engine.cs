@@ -153,7 +153,8 @@ namespace UnityEngine {
 		internal static float Slider(Rect r, float value, float min, float max) {
 			var x = touchX;
 			if (Draw("slider", "", r, value)) {
-				value = Math.Clamp(min + (x.Value - r.x) / r.width * (max - min), min, max);
+				// The thumb is as wide as the slider is tall: within half a thumb of an end gives that end.
+				value = min + Math.Clamp((x.Value - r.x - r.height / 2) / (r.width - r.height), 0, 1) * (max - min);
 				drawing[drawing.Count - 1].value = value;
 			}
 			return value;
