@@ -419,6 +419,7 @@ public class Ago_GestoreGioco : MonoBehaviour {
 		if (hSliderValueS == 0) { hSliderValue = 1;}
 		else
 		{ hSliderValue = hSliderValueS;}
+		Macch.scalaCalib = hSliderValue;
 		
 		settaTipoContr();
 		
@@ -922,8 +923,8 @@ public class Ago_GestoreGioco : MonoBehaviour {
 		for (int i = 0; i < 20 ;i++)
 		{
 			trasfAirb.localScale = new Vector3(trasfAirb.localScale.x + 0.06f, trasfAirb.localScale.y + 0.06f, trasfAirb.localScale.z + 0.06f);
-			// The red overlay coroutine is started on each of iterations 11 to 19.
-			if (i > 10)
+			// The red overlay coroutine is started once, on iteration 11.
+			if (i == 11)
 			{
 				imgSanguObj.guiTexture.color = new Color(imgSanguObj.guiTexture.color.r,imgSanguObj.guiTexture.color.g,imgSanguObj.guiTexture.color.b, 0);
 				imgSanguObj.SetActive(true);

@@ -25,6 +25,7 @@ bann.HideBanner ();
 public void ripartiBanner(){
 onlinematch=0;
 aspetPic=150f;
+StopAllCoroutines();
 StartCoroutine (attVediBanner());
 StartCoroutine (attFullscrAtt());
 }

@@ -129,8 +129,8 @@ public class Ago_RealTimeGame : MonoBehaviour {
 		
 		
 		for(int i=0;i< GooglePlayRTM.instance.currentRoom.partisipants.Count;i++){
-		// A participant who leaves ends the match for both sides.
-		if(	GooglePlayRTM.instance.currentRoom.partisipants[i].status==GP_RTM_ParticipantStatus.STATUS_LEFT){
+		// A participant who leaves ends the match for both sides; state 4 means it is already ending.
+		if(	GooglePlayRTM.instance.currentRoom.partisipants[i].status==GP_RTM_ParticipantStatus.STATUS_LEFT && SIpuoGiocare!=4){
 			StartCoroutine(StaccaGiocoOnl());
 			
 			}
@@ -194,11 +194,10 @@ public class Ago_RealTimeGame : MonoBehaviour {
 		muoviCubo(vectPos,quater,steerMn,numGir);
 		VediChiHaVinto(migliorTempOp);
 		
-		// The accepting side answers each packet, so its send rate follows the packets it
-		// receives.
+		// The accepting side starts its send loop on the first packet it receives.
 		if(numeroMacchina==1){//chi è 1 gioca solo dopo aver ricevuto 
 			
-			StartCoroutine(mandaAtempoLento());
+			if(SIpuoGiocare!=2){StartCoroutine(mandaAtempoLento());}
 			if(SIpuoGiocare!=2){settaNumEAvvia(RandCr); BannerGest.fermaBanner();}
 			SIpuoGiocare=2;
 			}
@@ -407,7 +406,7 @@ if(Ann>1){
 		if(SIpuoGiocare==1){//stava facendo matching
 			LeaveRoom();
 			SIpuoGiocare=0;//lo riporto passivo
-			SmettiOnlin=1;
+			SmettiOnlin=0;
 			
 			}
 		

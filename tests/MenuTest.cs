@@ -48,7 +48,9 @@ public class MenuTest : Prova {
 		Tocca(0, 0.999f);
 		Assert.InRange(PlayerPrefs.GetFloat("CalibSterz"), 1.69f, 1.7f);
 		Assert.InRange(Macch.scalaCalib, 1.69f, 1.7f);
-		Fai("press btnResetCalib");
+		Fai("press Pista1bt", "wait 9");
+		Assert.InRange(Macch.scalaCalib, 1.69f, 1.7f);
+		Fai("press btnMenu", "press btnResetCalib");
 		Assert.Equal(1, PlayerPrefs.GetFloat("CalibSterz"));
 	}
 

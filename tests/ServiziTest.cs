@@ -80,6 +80,17 @@ public class ServiziTest : Prova {
 	}
 
 	[Fact]
+	public void RitiroPrestoRipartePubblicitaSenzaICicliDiPrima() {
+		Verde();
+		Fai("press textuTst", "wait 10", "leave", "wait 132");
+		Assert.False(Banner.showing);
+		Fai("wait 21");
+		Assert.True(Banner.showing);
+		Fai("wait 70");
+		Assert.Equal(0, Scena.Banner.bannInt.shown);
+	}
+
+	[Fact]
 	public void InvitoAccettatoPartePostoUnoAlPrimoPacchetto() {
 		Verde();
 		Fai("press textuTst2", "wait 1");
@@ -87,7 +98,9 @@ public class ServiziTest : Prova {
 		Fai("rival 1 0 5 0 0 0", "wait 3");
 		Assert.True(Attivo("MacchinaRete"));
 		Assert.Equal(G.PPartenz1.localPosition, Macch.transform.position);
-		Assert.True(GooglePlayRTM.instance.sent > 0);
+		var inviati = GooglePlayRTM.instance.sent;
+		Fai("rival 1 0 5 0 0 0", "rival 1 0 5 0 0 0", "rival 1 0 5 0 0 0", "wait 1");
+		Assert.InRange(GooglePlayRTM.instance.sent - inviati, 4, 7);
 	}
 
 	[Theory]
@@ -109,5 +122,12 @@ public class ServiziTest : Prova {
 		Assert.Equal(GP_RTM_RoomStatus.ROOM_STATUS_INACTIVE, GooglePlayRTM.instance.currentRoom.status);
 		Fai("focus 1", "press btnContinue", "wait 8");
 		Assert.Equal(Vector3.zero, Macch.transform.position);
+	}
+
+	[Fact]
+	public void PersoIlFocusMentreCercaUnNuovoInvitoAvviaLaGara() {
+		Verde();
+		Fai("press textuTst", "focus 0", "focus 1", "press btnContinue", "wait 2", "press textuTst", "wait 3");
+		Assert.True(Attivo("MacchinaRete"));
 	}
 }

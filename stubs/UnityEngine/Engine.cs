@@ -37,6 +37,7 @@ namespace UnityEngine {
 
 		class Routine {
 			public IEnumerator it;
+			public MonoBehaviour owner;
 			public double until;
 			public int frame;
 		}
@@ -87,7 +88,7 @@ namespace UnityEngine {
 			}
 			Broadcast("Update");
 			foreach (var r in routines.ToArray())
-				if (r.frame < FrameCount && r.until <= Time.t + 1e-4) Step(r);
+				if (routines.Contains(r) && r.frame < FrameCount && r.until <= Time.t + 1e-4) Step(r);
 			// A touch is its own GUI event, before the pass that draws the screen.
 			if (touchX != null) GuiPass();
 			GuiPass();
@@ -130,11 +131,13 @@ namespace UnityEngine {
 			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
 		}
 
-		internal static void StartRoutine(IEnumerator it) {
-			var r = new Routine { it = it };
+		internal static void StartRoutine(IEnumerator it, MonoBehaviour owner) {
+			var r = new Routine { it = it, owner = owner };
 			routines.Add(r);
 			Step(r);
 		}
+
+		internal static void StopRoutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
 
 		static void Step(Routine r) {
 			if (!r.it.MoveNext()) { routines.Remove(r); return; }

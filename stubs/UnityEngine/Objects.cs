@@ -55,8 +55,9 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Behaviour {
-		public void StartCoroutine(IEnumerator routine) => Engine.StartRoutine(routine);
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => StartCoroutine(Repeat(methodName, time, repeatRate));
+		public void StartCoroutine(IEnumerator routine) => Engine.StartRoutine(routine, this);
+		public void StopAllCoroutines() => Engine.StopRoutines(this);
+		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.StartRoutine(Repeat(methodName, time, repeatRate), null);
 
 		IEnumerator Repeat(string methodName, float time, float repeatRate) {
 			yield return new WaitForSeconds(time);
