@@ -197,8 +197,7 @@ public class Ago_RealTimeGame : MonoBehaviour {
 		// The accepting side starts its send loop on the first packet it receives.
 		if(numeroMacchina==1){//chi è 1 gioca solo dopo aver ricevuto 
 			
-			if(SIpuoGiocare!=2){StartCoroutine(mandaAtempoLento());}
-			if(SIpuoGiocare!=2){settaNumEAvvia(RandCr); BannerGest.fermaBanner();}
+			if(SIpuoGiocare!=2){StartCoroutine(mandaAtempoLento()); settaNumEAvvia(RandCr); BannerGest.fermaBanner();}
 			SIpuoGiocare=2;
 			}
 	}
