@@ -1662,37 +1662,37 @@ public class Ago_GestoreGioco : MonoBehaviour {
 			GUI.skin = skin;
 				
 			val1 = GUI.HorizontalSlider(new Rect(a1, a2, a3, a4), val1, 0.8f, 1.2f,
-			                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+			                              "Slider1", "Slider1Thumb");
 			val2 = GUI.HorizontalSlider(new Rect(b1, b2, b3, b4), val2, 0.8f, 1.2f,
-			                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+			                              "Slider1", "Slider1Thumb");
 			
 			val3 = GUI.HorizontalSlider(new Rect(c1, c2n, c3, c4), val3, 0.2f, 1.8f,
-			                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+			                              "Slider1", "Slider1Thumb");
 			
 			val4 = GUI.HorizontalSlider(new Rect(d1, d2n, d3, d4), val4, 0.4f, 1.6f,
-			                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+			                              "Slider1", "Slider1Thumb");
 			
 			// Values cast to int snap the slider to the modes 0, 1 or 2.
 			val5 = (int)GUI.HorizontalSlider(new Rect(e1, e2*0.98f, e3, e4), val5, 0, 2,
-			                                   (GUIStyle)"Slider2", (GUIStyle)"Slider2Thumb");
+			                                   "Slider2", "Slider2Thumb");
 
 			val11 = GUI.HorizontalSlider(new Rect(n1, n2, n3, n4), val11, 0.4f, 1.6f,
-			                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+			                              "Slider1", "Slider1Thumb");
 
 			val6 = GUI.HorizontalSlider(new Rect(Dd, a2, a3, a4), val6, 0.4f, 1.6f,
-			                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+			                              "Slider1", "Slider1Thumb");
 			
 			val7 = GUI.HorizontalSlider(new Rect(Dd, b2, b3, b4), val7, 0.4f, 1.6f,
-			                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+			                              "Slider1", "Slider1Thumb");
 			
 			val8 = (int)GUI.HorizontalSlider(new Rect(Dd, c2, c3, c4), val8, 0, 2,
-			                                 (GUIStyle)"Slider2", (GUIStyle)"Slider2Thumb");
+			                                 "Slider2", "Slider2Thumb");
 			
 			val9 = (int)GUI.HorizontalSlider(new Rect(Dd, d2, d3, d4), val9, 0, 2,
-			                                 (GUIStyle)"Slider2", (GUIStyle)"Slider2Thumb");
+			                                 "Slider2", "Slider2Thumb");
 			
 			val10 = GUI.HorizontalSlider(new Rect(Dd, e2, e3, e4), val10, 0f, 1f,
-			                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+			                              "Slider1", "Slider1Thumb");
 			break;
 				
 			case 2:		
@@ -1700,74 +1700,74 @@ public class Ago_GestoreGioco : MonoBehaviour {
 				GUI.skin = skin;
 					
 				valB1 = GUI.HorizontalSlider(new Rect(a1, a2, a3, a4), valB1, 0.8f, 1.2f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				valB2 = GUI.HorizontalSlider(new Rect(b1, b2, b3, b4), valB2, 0.8f, 1.2f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				
 				valB3 = GUI.HorizontalSlider(new Rect(c1, c2n, c3, c4), valB3, 0.2f, 1.8f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				
 				valB4 = GUI.HorizontalSlider(new Rect(d1, d2n, d3, d4), valB4, 0.4f, 1.6f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				
 				valB5 = (int)GUI.HorizontalSlider(new Rect(e1, e2*0.98f, e3, e4), valB5, 0, 2,
-				                                   (GUIStyle)"Slider2", (GUIStyle)"Slider2Thumb");
+				                                   "Slider2", "Slider2Thumb");
 				
 				valB11 = GUI.HorizontalSlider(new Rect(n1, n2, n3, n4), valB11, 0.4f, 1.6f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				
 				valB6 = GUI.HorizontalSlider(new Rect(Dd, a2, a3, a4), valB6, 0.4f, 1.6f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				
 				valB7 = GUI.HorizontalSlider(new Rect(Dd, b2, b3, b4), valB7, 0.4f, 1.6f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				
 				valB8 = (int)GUI.HorizontalSlider(new Rect(Dd, c2, c3, c4), valB8, 0, 2,
-				                                   (GUIStyle)"Slider2", (GUIStyle)"Slider2Thumb");
+				                                   "Slider2", "Slider2Thumb");
 				
 				valB9 = (int)GUI.HorizontalSlider(new Rect(Dd, d2, d3, d4), valB9, 0, 2,
-				                                   (GUIStyle)"Slider2", (GUIStyle)"Slider2Thumb");
+				                                   "Slider2", "Slider2Thumb");
 				
 				valB10 = GUI.HorizontalSlider(new Rect(Dd, e2, e3, e4), valB10, 0f, 1f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				break;
 			case 3:		
 				//SETTING3 sliders
 				GUI.skin = skin;
 					
 				valC1 = GUI.HorizontalSlider(new Rect(a1, a2, a3, a4), valC1, 0.8f, 1.2f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				valC2 = GUI.HorizontalSlider(new Rect(b1, b2, b3, b4), valC2, 0.8f, 1.2f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				
 				valC3 = GUI.HorizontalSlider(new Rect(c1, c2n, c3, c4), valC3, 0.2f, 1.8f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				
 				// Preset 3 allows the centre-of-mass factor from 0 to 2, wider than the 0.4-1.6 of
 				// presets 1 and 2.
 				valC4 = GUI.HorizontalSlider(new Rect(d1, d2n, d3, d4), valC4, 0f, 2f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				
 				valC5 = (int)GUI.HorizontalSlider(new Rect(e1, e2*0.98f, e3, e4), valC5, 0, 2,
-				                                   (GUIStyle)"Slider2", (GUIStyle)"Slider2Thumb");
+				                                   "Slider2", "Slider2Thumb");
 				
 				valC11 = GUI.HorizontalSlider(new Rect(n1, n2, n3, n4), valC11, 0.4f, 1.6f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				
 				valC6 = GUI.HorizontalSlider(new Rect(Dd, a2, a3, a4), valC6, 0.4f, 1.6f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				
 				valC7 = GUI.HorizontalSlider(new Rect(Dd, b2, b3, b4), valC7, 0.4f, 1.6f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				
 				valC8 = (int)GUI.HorizontalSlider(new Rect(Dd, c2, c3, c4), valC8, 0, 2,
-				                                   (GUIStyle)"Slider2", (GUIStyle)"Slider2Thumb");
+				                                   "Slider2", "Slider2Thumb");
 				
 				valC9 = (int)GUI.HorizontalSlider(new Rect(Dd, d2, d3, d4), valC9, 0, 2,
-				                                   (GUIStyle)"Slider2", (GUIStyle)"Slider2Thumb");
+				                                   "Slider2", "Slider2Thumb");
 				
 				valC10 = GUI.HorizontalSlider(new Rect(Dd, e2, e3, e4), valC10, 0f, 1f,
-				                              (GUIStyle)"Slider1", (GUIStyle)"Slider1Thumb");
+				                              "Slider1", "Slider1Thumb");
 				break;
 			default:
 					break;
