@@ -60,9 +60,7 @@ public class AgoAttivaLeaderboard : MonoBehaviour
     public void MandaPuntegg(float score, int pista)
     {
         // The score is sent in thousandths, so 83.4567 becomes 83456 after truncation.
-        float scoreInt = score * 1000;
-        int pistaint = pista;
-        SA_Singleton<GooglePlayManager>.instance.submitScoreById(LEADERBOARD_ID[pistaint], (int)scoreInt);
+        SA_Singleton<GooglePlayManager>.instance.submitScoreById(LEADERBOARD_ID[pista], (int)(score * 1000));
     }
 
     //--------------------------------------

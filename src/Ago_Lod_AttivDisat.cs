@@ -31,7 +31,7 @@ public class Ago_Lod_AttivDisat : MonoBehaviour {
 		
 		for(int i=0;i<quantiSono;i++){
 		
-			((MeshCollider)collider[i]).collider.enabled=Scelta;
+			collider[i].collider.enabled=Scelta;
 		
 			// Staggered at 0.15 s per collider, so a group of 20 colliders takes about 3 s to
 			// finish switching.

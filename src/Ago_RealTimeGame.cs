@@ -141,10 +141,8 @@ public class Ago_RealTimeGame : MonoBehaviour {
 		if(SIpuoGiocare!=2){
 			StartT=Time.time;
 		}
-		float dd=Time.time-StartT;
-		
 	// Fm stops a second finish coroutine from starting in later frames.
-	if(dd>300f && Fm!=1){
+	if(Time.time-StartT>300f && Fm!=1){
 		Fm=1;
 		StartCoroutine(finito());
 		
