@@ -11,7 +11,7 @@ public class Ago_RealTimeGame : MonoBehaviour {
 	float GiriRuot;
 	
 	Quaternion quatern;
-	float Ann;
+	float distQuad;
 	float Bas;
 	private float Alt;
 	
@@ -70,7 +70,7 @@ public class Ago_RealTimeGame : MonoBehaviour {
 	/// </summary>
 	int numeroMacchina;
 	
-	int aaa=0;
+	int garaAvviata=0;
 	
 	bool mesgMand;
 	
@@ -93,7 +93,7 @@ public class Ago_RealTimeGame : MonoBehaviour {
 	void LeaveRoom(){
 		GooglePlayRTM.instance.LeaveRoom();
 		Aa=0;
-		aaa=0;
+		garaAvviata=0;
 	}
 		
 	void findMatch(){
@@ -106,10 +106,10 @@ public class Ago_RealTimeGame : MonoBehaviour {
 	
 		// Only the inviting side starts sending when the room turns active; the accepting side
 		// starts once it receives its first packet.
-		if(numeroMacchina==2 && SmettiOnlin!=1 && aaa!=1){
+		if(numeroMacchina==2 && SmettiOnlin!=1 && garaAvviata!=1){
 		if(GooglePlayRTM.instance.currentRoom.status== GP_RTM_RoomStatus.ROOM_STATUS_ACTIVE){
 			//true quindi avvia
-			aaa=1;
+			garaAvviata=1;
 			Gestore.partOnline=1;
 			SmettiOnlin=0;
 			StartCoroutine(mandaAtempo());
@@ -323,11 +323,11 @@ public class Ago_RealTimeGame : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Ann=(NuovaPos-MacchinaRete.transform.position).sqrMagnitude;
+		distQuad=(NuovaPos-MacchinaRete.transform.position).sqrMagnitude;
 		Vector3 PosIntermedia;
 // Farther than 1 unit (squared distance above 1) it closes at 3x deltaTime per frame, nearer at
 // 6x; at 60 fps that is 5% or 10% of the gap each frame.
-if(Ann>1){
+if(distQuad>1){
 		
 		PosIntermedia=MacchinaRete.transform.position +(NuovaPos-MacchinaRete.transform.position)*Time.deltaTime *3f ;//3f massimo velocità sposto
 		
@@ -356,9 +356,9 @@ if(Ann>1){
 	/// </summary>
 	IEnumerator StaccaGiocoOnl(){
 		Aa=0;
-		aaa=0;
+		garaAvviata=0;
 		numeroMacchina=0;
-		aaa=0;
+		garaAvviata=0;
 		SIpuoGiocare=4;
 		SmettiOnlin=1;
 	
